@@ -18,15 +18,21 @@ namespace Van.Dralavio.Data.Console
      		
 			Debug.WriteLine("Test Count method");
            
-            var count = new DemoDataEntities().Person.Count();
+            using (var context = new DemoDataEntities())
+            {
+                var count = context.Person.Count();
+            }
 
             Debug.WriteLine("Test Where Take(1)");
             // A fresh context per query keeps each test's trace separate; Take(1) yields at most
             // one person, or an empty list when none matches.
-            List<Person> p = new DemoDataEntities().Person
-                .Where(x => x.Name.StartsWith("P"))
-                .Take(1)
-                .ToList();                                          
+            using (var context = new DemoDataEntities())
+            {
+                List<Person> p = context.Person
+                    .Where(x => x.Name.StartsWith("P"))
+                    .Take(1)
+                    .ToList();                                          
+            }
         }
     }
 }
